@@ -1,0 +1,6 @@
+namespace Ixsarix.Pegasus.Interop.Dtos
+{
+  public interface IDynamicUpdaterDto
+  {
+  }
+}

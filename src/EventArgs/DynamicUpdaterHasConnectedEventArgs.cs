@@ -1,0 +1,6 @@
+namespace Ixsarix.Pegasus.Interop.EventArgs
+{
+  public class DynamicUpdaterHasConnectedEventArgs : System.EventArgs
+  {
+  }
+}
