@@ -8,7 +8,7 @@ namespace Ixsarix.Pegasus.Interop.Structs
   [StructLayout( LayoutKind.Explicit )]
   internal struct GmtSendUserInfo
   {
-    [FieldOffset( 0 )] public byte GMTPrefix;
+    [FieldOffset( 0 )] public byte GmtPrefix;
     [FieldOffset( 1 )] public byte MsgType;
     [FieldOffset( 2 )] public bool Success;
     [FieldOffset( 3 )] public int UserInfoLength;
